@@ -45,7 +45,7 @@ namespace EvmeTec.Utility
         private static void GenerateUniaa(byte[] uniaa, IList<string> existingUniaaList)
         {
             Random rd = new Random(GenerateRandomSeed());
-            bool needIterate;
+            bool isValid;
             do
             {
                 for (int i = 0; i < uniaa.Length; i++)
@@ -53,12 +53,12 @@ namespace EvmeTec.Utility
                     uniaa[i] = (byte)rd.Next(0, 256);
                 }
 
-                needIterate = CheckUniaaRule(uniaa);
-                if (needIterate && existingUniaaList.Count > 0)
+                isValid = CheckUniaaRule(uniaa);
+                if (isValid && existingUniaaList.Count > 0)
                 {
-                    needIterate = ExcludeSameUniaa(uniaa, existingUniaaList);
+                    isValid = ExcludeSameUniaa(uniaa, existingUniaaList);
                 }
-            } while (!needIterate);
+            } while (!isValid);
         }
 
         private static int GenerateRandomSeed()
@@ -154,10 +154,10 @@ namespace EvmeTec.Utility
             return true;
         }
 
-        private static bool ExcludeSameUniaa(byte[] uniaa, IList<string> existingUniaList)
+        private static bool ExcludeSameUniaa(byte[] uniaa, IList<string> existingUniaaList)
         {
             string candidate = ToHexLower(uniaa);
-            if (!CheckUniaaNotInList(existingUniaList, candidate))
+            if (!CheckUniaaNotInList(existingUniaaList, candidate))
             {
                 return false;
             }
@@ -168,7 +168,7 @@ namespace EvmeTec.Utility
                 return false;
             }
 
-            foreach (string uniaaItem in existingUniaList)
+            foreach (string uniaaItem in existingUniaaList)
             {
                 if (string.IsNullOrWhiteSpace(uniaaItem) || uniaaItem.Length != 8)
                 {
