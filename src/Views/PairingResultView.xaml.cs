@@ -110,8 +110,8 @@ namespace EvmeTec.Views
             }
             else
             {
-                PairingView mainView = new PairingView(_pairingStartStepNum);
-                mainView.Show();
+                PairingView pairingView = new PairingView(_pairingStartStepNum);
+                pairingView.Show();
                 this.Close();
             }
         }
